@@ -6,6 +6,7 @@ using MessageSender;
 using MessageSender.src;
 using MessageSender.src.UI;
 using Microsoft.Win32;
+using OutlookHost;
 using Xunit;
 
 namespace Tests

@@ -49,9 +49,14 @@ namespace Tests
             return form.Controls.OfType<TextBox>().ElementAt(index);
         }
 
-        public static void click(Form form, string caption)
+        public static void click(Control parent, string caption)
         {
-            form.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
+            all(parent).OfType<Button>().First(b => b.Text == caption).PerformClick();
+        }
+
+        public static IEnumerable<Control> all(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(all(c)));
         }
 
         // Fills the configuration dialog and presses OK

@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using MessageSender;
 using MessageSender.src;
 using MessageSender.src.UI;
+using OutlookHost;
 using SmsGateway;
 using Xunit;
 
@@ -26,24 +28,29 @@ namespace Tests
         }
 
         [Fact]
-        public void TheSendDialogSendsDigitsPortAndMessageAndShowsTheAnswer()
+        public void TheRibbonsSendDialogSendsDigitsPortAndMessageAndShowsTheAnswer()
         {
             var gateway = new Gateway("user", "secret");
             gateway.start();
             try
             {
                 configure("secret");
-                var dialog = new SendWidget2("");
+                var host = new Host(new AddinModule());
+                host.Show();
+                Form dialog = null;
                 string answer = null;
-                Dialogs.run(() => dialog.ShowDialog(),
+                Dialogs.run(() => Dialogs.click(host, "Send dialog"),
                     form =>
                     {
+                        dialog = form;
                         Dialogs.box(form, 0).Text = "+380 (44) 123-45-67";
                         Dialogs.box(form, 1).Text = "Привіт & bye: 5+5";
                         Dialogs.click(form, "Send");
                     },
                     box => { answer = Dialogs.message(box); box.Close(); });
 
+                host.Close();
+                Assert.IsType<SendWidget2>(dialog);
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal(new[] { "380441234567", "1", "Привіт & bye: 5+5" }, gateway.received.Single());
                 Assert.StartsWith("SMS to 380441234567 on port 1", answer);

@@ -1,11 +1,12 @@
+// Stand-in for Outlook's application object: it gives the add-in its UI language. There is no
+// explorer here: only the contact menu asks for one, and no stand-in raises it.
 using System;
 using Office = Microsoft.Office.Core;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
-namespace Tests
+namespace OutlookHost
 {
-    // An Outlook application that gives the add-in its UI language
-    class OutlookApplication : Outlook._Application, Office.LanguageSettings
+    public class OutlookApplication : Outlook._Application, Office.LanguageSettings
     {
         int language;
 
