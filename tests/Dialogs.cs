@@ -13,28 +13,42 @@ namespace Tests
     static class Dialogs
     {
         // Runs open; each dialog that comes on top meanwhile is handed to the next step, through
-        // BeginInvoke so that a step may open another dialog. A dialog left over is closed and fails.
+        // BeginInvoke so that a step may open another dialog. A dialog left over, one that stays
+        // on top for two seconds after its step, or a step that throws, closes its dialog and fails.
         public static void run(Action open, params Action<Form>[] steps)
         {
             var left = new Queue<Action<Form>>(steps);
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form last = null;
+            int waited = 0;
             bool unexpected = false;
+            Exception failed = null;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 var forms = Application.OpenForms;
                 Form top = forms.Count == 0 ? null : forms[forms.Count - 1];
-                if (top == null || top == last || before.Contains(top) || !top.IsHandleCreated) return;
+                if (top == null || before.Contains(top) || !top.IsHandleCreated) return;
+                if (top == last)
+                {
+                    if (++waited == 40) { unexpected = true; top.Close(); }
+                    return;
+                }
                 last = top;
+                waited = 0;
                 if (left.Count == 0) { unexpected = true; top.Close(); return; }
                 var step = left.Dequeue();
-                top.BeginInvoke(new Action(() => step(top)));
+                top.BeginInvoke(new Action(() =>
+                {
+                    try { step(top); }
+                    catch (Exception error) { failed = error; top.Close(); }
+                }));
             };
             timer.Start();
             try { open(); }
             finally { timer.Dispose(); }
-            Assert.False(unexpected, "a dialog opened that the test did not expect");
+            if (failed != null) throw failed;
+            Assert.False(unexpected, "a dialog opened or stayed open that the test did not expect");
             Assert.Empty(left);
         }
 

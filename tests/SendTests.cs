@@ -65,33 +65,32 @@ namespace Tests
             gateway.start();
             string shown = null;
             Action<Form> read = box => { shown = Dialogs.message(box); box.Close(); };
+            Action<string, string, string> refused = (number, message, why) =>
+            {
+                bool wasSent = true;
+                Dialogs.run(() => wasSent = MessageSender.src.MessageSender.send(number, message), read);
+                Assert.False(wasSent);
+                Assert.Contains(why, shown);
+            };
             try
             {
                 OptionsManager.load();
                 bool sent = true;
+                Form opened = null;
                 Dialogs.run(() => sent = MessageSender.src.MessageSender.send("0123", "hi"),
-                    read, form => { Assert.IsType<OptionsWidget>(form); Dialogs.click(form, "Cancel"); });
+                    read, form => { opened = form; Dialogs.click(form, "Cancel"); });
                 Assert.False(sent);
                 Assert.Contains("not valid", shown);
+                Assert.IsType<OptionsWidget>(opened);
 
                 configure("secret");
-                Dialogs.run(() => sent = MessageSender.src.MessageSender.send("01 23 abc", "hi"), read);
-                Assert.False(sent);
-                Assert.Contains("wrong format", shown);
-
-                Dialogs.run(() => sent = MessageSender.src.MessageSender.send("0123", ""), read);
-                Assert.False(sent);
-                Assert.Contains("empty", shown);
-
+                refused("01 23 abc", "hi", "wrong format");
+                refused("0123", "", "empty");
                 configure("wrong");
-                Dialogs.run(() => sent = MessageSender.src.MessageSender.send("0123", "hi"), read);
-                Assert.False(sent);
-                Assert.Contains("401", shown);
-
+                refused("0123", "hi", "401");
                 configure("secret");
                 gateway.stop();
-                Dialogs.run(() => sent = MessageSender.src.MessageSender.send("0123", "hi"), read);
-                Assert.False(sent);
+                refused("0123", "hi", "refused");
                 Assert.Empty(gateway.received);
             }
             finally { gateway.stop(); }
