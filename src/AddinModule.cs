@@ -561,7 +561,7 @@ namespace MessageSender
         /// <summary>
         /// Sets the UI culture from Outlook's own UI language before App.init and
         /// OptionsManager.load, so anything they load by culture follows Outlook's language. The
-        /// explorer toolbar then starts hidden. The saved visibility is applied again on each
+        /// explorer toolbar then starts with its saved visibility, which is applied again on each
         /// folder switch.
         /// </summary>
         private void AddinModule_AddinStartupComplete(object sender, System.EventArgs e)
@@ -570,7 +570,7 @@ namespace MessageSender
             App.init(OutlookApp, this);
             OptionsManager.load();
 
-            ((AddinExpress.MSO.ADXCommandBar)(this.adxOlExplorerCommandBar1)).Visible = false;
+            ((AddinExpress.MSO.ADXCommandBar)(this.adxOlExplorerCommandBar1)).Visible = OptionsManager.getBarVisibility();
         }
 
         private void bntSend_Click(object sender)
@@ -582,12 +582,14 @@ namespace MessageSender
                 System.Windows.Forms.MessageBox.Show("Please run Configuration first!");
                 OptionsWidget configDialog = new OptionsWidget();
                 configDialog.ShowDialog();
+                configDialog.Dispose();
             }
             else
             {
                 // An empty string opens the send dialog with no preset recipient.
                 SendWidget2 sendWidget = new SendWidget2("");
                 sendWidget.ShowDialog();
+                sendWidget.Dispose();
                 sendWidget = null;
             }
         }
@@ -596,6 +598,7 @@ namespace MessageSender
         {
             OptionsWidget configDialog = new OptionsWidget();
             configDialog.ShowDialog();
+            configDialog.Dispose();
             configDialog = null;
         }
 
@@ -603,6 +606,7 @@ namespace MessageSender
         {
             AboutBox about = new AboutBox();
             about.ShowDialog();
+            about.Dispose();
             about = null;
         }
 
@@ -639,6 +643,7 @@ namespace MessageSender
                             Outlook.ContactItem contactItem = item as Outlook.ContactItem;
                             SendWidget sendWidget = new SendWidget(contactItem.LastNameAndFirstName);
                             sendWidget.ShowDialog();
+                            sendWidget.Dispose();
                         }
                         else
                         {
@@ -682,6 +687,7 @@ namespace MessageSender
         {
             src.UI.OptionsWidget dlg = new src.UI.OptionsWidget();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
 
@@ -724,11 +730,13 @@ namespace MessageSender
                 Alert.showError("msg_invalid_opt");
                 OptionsWidget configDialog = new OptionsWidget();
                 configDialog.ShowDialog();
+                configDialog.Dispose();
             }
             else
             {
                 SendWidget2 sendWidget = new SendWidget2("");
                 sendWidget.ShowDialog();
+                sendWidget.Dispose();
                 sendWidget = null;
             }
         }
@@ -818,32 +826,32 @@ namespace MessageSender
         private void adxCommandBarButton_to_1_Click(object sender)
         {
             // The whole caption, with its "Business: " prefix, goes to SendWidget2.
-            new SendWidget2(this.adxCommandBarButton_to_1.Caption).ShowDialog();
+            using (SendWidget2 sendWidget = new SendWidget2(this.adxCommandBarButton_to_1.Caption)) sendWidget.ShowDialog();
         }
 
         private void adxCommandBarButton_to_2_Click(object sender)
         {
-        new SendWidget2(this.adxCommandBarButton_to_2.Caption).ShowDialog();
+        using (SendWidget2 sendWidget = new SendWidget2(this.adxCommandBarButton_to_2.Caption)) sendWidget.ShowDialog();
         }
 
         private void adxCommandBarButton_to_3_Click(object sender)
         {
-        new SendWidget2(this.adxCommandBarButton_to_3.Caption).ShowDialog();
+        using (SendWidget2 sendWidget = new SendWidget2(this.adxCommandBarButton_to_3.Caption)) sendWidget.ShowDialog();
         }
 
         private void adxRibbonButton_to_1_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
         {
-            new SendWidget2(this.adxRibbonButton_to_1.Caption).ShowDialog();
+            using (SendWidget2 sendWidget = new SendWidget2(this.adxRibbonButton_to_1.Caption)) sendWidget.ShowDialog();
         }
 
         private void adxRibbonButton_to_2_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
         {
-            new SendWidget2(this.adxRibbonButton_to_2.Caption).ShowDialog();
+            using (SendWidget2 sendWidget = new SendWidget2(this.adxRibbonButton_to_2.Caption)) sendWidget.ShowDialog();
         }
 
         private void adxRibbonButton_to_3_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
         {
-            new SendWidget2(this.adxRibbonButton_to_3.Caption).ShowDialog();
+            using (SendWidget2 sendWidget = new SendWidget2(this.adxRibbonButton_to_3.Caption)) sendWidget.ShowDialog();
         }
 
         /// <summary>

@@ -20,12 +20,11 @@ namespace MessageSender.src
 
         public static bool send(string phone, string text)
         {
-            WebClient wc = new WebClient();
-
             if (!OptionsManager.isValid()) {
                 Alert.showError("msg_invalid_opt");
                 OptionsWidget ow = new OptionsWidget();
                 ow.ShowDialog();
+                ow.Dispose();
                 return false;
             }
 
@@ -57,9 +56,12 @@ namespace MessageSender.src
 
             try
             {                
-                wc.UseDefaultCredentials = true;
-                wc.Credentials = new NetworkCredential(login, password);
-                response = wc.DownloadData(url);
+                using (WebClient wc = new WebClient())
+                {
+                    wc.UseDefaultCredentials = true;
+                    wc.Credentials = new NetworkCredential(login, password);
+                    response = wc.DownloadData(url);
+                }
             }
             catch (Exception erc)
             {

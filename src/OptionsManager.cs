@@ -100,7 +100,7 @@ namespace MessageSender.src
 
             // Перевірка на те, щоб цей домен було введено вірно. Наприклад, щоб уникнути crossbrowsing
             // та інших атак
-            if (!Regex.IsMatch(value, "^[0-9\\.a-z]+$")) {
+            if (!Regex.IsMatch(value, "^[0-9\\.a-zA-Z-]+$")) {
                 return false; 
             }
             serverUrl = value;

@@ -33,12 +33,13 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadTakesOutlooksLanguageAndTheSavedSettingsAndHidesTheToolbar()
+        public void LoadTakesOutlooksLanguageTheSavedSettingsAndTheSavedToolbarVisibility()
         {
             Registry.SetValue(root, "login", "user");
             Registry.SetValue(root, "password", "secret");
             Registry.SetValue(root, "server_url", "gateway.local");
             Registry.SetValue(root, "server_port", "2");
+            Registry.SetValue(root, "bar_visible", false);
 
             var module = load();
 
@@ -58,8 +59,8 @@ namespace Tests
         public void OptionsSavesToTheRegistryAndTheNextLoadReadsItBack()
         {
             var module = load();
-            Dialogs.run(() => click(module, "Options"), Dialogs.configure("user", "secret", "gateway.local", "3"));
-            Assert.Equal("gateway.local", Registry.GetValue(root, "server_url", null));
+            Dialogs.run(() => click(module, "Options"), Dialogs.configure("user", "secret", "SMS-Gateway.local", "3"));
+            Assert.Equal("SMS-Gateway.local", Registry.GetValue(root, "server_url", null));
 
             OptionsManager.setLogin("someone else");
             OptionsManager.serverPort = "1";

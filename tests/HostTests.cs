@@ -76,9 +76,8 @@ namespace Tests
             var host = start();
             var shown = toolbarShown(host);
             var toolbar = host.Controls.Find("toolbar", true).Single();
-            Assert.False(toolbar.Visible);
+            Assert.True(toolbar.Visible);
 
-            shown.Checked = true;
             shown.Checked = false;
             Assert.Equal("False", Registry.GetValue(root, "bar_visible", null));
             Dialogs.click(host, "Switch folder");
