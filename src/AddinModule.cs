@@ -31,11 +31,11 @@ namespace MessageSender
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButton_to_3;
         private AddinExpress.MSO.ADXOlExplorerMainMenu explorerMainMenu;
         private AddinExpress.MSO.ADXCommandBarPopup mainMenuPopup;
-        private AddinExpress.MSO.ADXCommandBarButton bntSend;
+        private AddinExpress.MSO.ADXCommandBarButton btnSend;
         private AddinExpress.MSO.ADXCommandBarButton btnOptions;
         private AddinExpress.MSO.ADXCommandBarButton btnAbout;
         private AddinExpress.MSO.ADXContextMenu contextMenu;
-        private AddinExpress.MSO.ADXRibbonContextMenu ribonContextMenu;
+        private AddinExpress.MSO.ADXRibbonContextMenu ribbonContextMenu;
         private AddinExpress.MSO.ADXRibbonTab adxRibbonTab1;
         private AddinExpress.MSO.ADXRibbonGroup adxRibbonGroup2;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButton_editConf;
@@ -75,7 +75,7 @@ namespace MessageSender
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddinModule));
             this.explorerMainMenu = new AddinExpress.MSO.ADXOlExplorerMainMenu(this.components);
             this.mainMenuPopup = new AddinExpress.MSO.ADXCommandBarPopup(this.components);
-            this.bntSend = new AddinExpress.MSO.ADXCommandBarButton(this.components);
+            this.btnSend = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.btnOptions = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.btnAbout = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.contextMenu = new AddinExpress.MSO.ADXContextMenu(this.components);
@@ -83,7 +83,7 @@ namespace MessageSender
             this.adxCommandBarButton_to_1 = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.adxCommandBarButton_to_2 = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.adxCommandBarButton_to_3 = new AddinExpress.MSO.ADXCommandBarButton(this.components);
-            this.ribonContextMenu = new AddinExpress.MSO.ADXRibbonContextMenu(this.components);
+            this.ribbonContextMenu = new AddinExpress.MSO.ADXRibbonContextMenu(this.components);
             this.adxRibbonMenu1 = new AddinExpress.MSO.ADXRibbonMenu(this.components);
             this.adxRibbonButton_to_1 = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonButton_to_2 = new AddinExpress.MSO.ADXRibbonButton(this.components);
@@ -121,21 +121,21 @@ namespace MessageSender
             // 
             this.mainMenuPopup.BeforeID = ((int)(30010));
             resources.ApplyResources(this.mainMenuPopup, "mainMenuPopup");
-            this.mainMenuPopup.Controls.Add(this.bntSend);
+            this.mainMenuPopup.Controls.Add(this.btnSend);
             this.mainMenuPopup.Controls.Add(this.btnOptions);
             this.mainMenuPopup.Controls.Add(this.btnAbout);
             this.mainMenuPopup.ControlTag = "642d079f-4d5e-4076-9ddd-d1bbcab4bd32";
             this.mainMenuPopup.Temporary = true;
             this.mainMenuPopup.UpdateCounter = 5;
             // 
-            // bntSend
+            // btnSend
             // 
-            resources.ApplyResources(this.bntSend, "bntSend");
-            this.bntSend.ControlTag = "9098fef8-8b9d-4c69-af97-691d2296a05a";
-            this.bntSend.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.bntSend.Temporary = true;
-            this.bntSend.UpdateCounter = 6;
-            this.bntSend.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.bntSend_Click);
+            resources.ApplyResources(this.btnSend, "btnSend");
+            this.btnSend.ControlTag = "9098fef8-8b9d-4c69-af97-691d2296a05a";
+            this.btnSend.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.btnSend.Temporary = true;
+            this.btnSend.UpdateCounter = 6;
+            this.btnSend.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.btnSend_Click);
             // 
             // btnOptions
             // 
@@ -202,12 +202,12 @@ namespace MessageSender
             this.adxCommandBarButton_to_3.UpdateCounter = 4;
             this.adxCommandBarButton_to_3.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.adxCommandBarButton_to_3_Click);
             // 
-            // ribonContextMenu
+            // ribbonContextMenu
             // 
-            this.ribonContextMenu.ContextMenuNames.AddRange(new string[] {
+            this.ribbonContextMenu.ContextMenuNames.AddRange(new string[] {
             "Outlook.Explorer.ContextMenuContactItem"});
-            this.ribonContextMenu.Controls.Add(this.adxRibbonMenu1);
-            this.ribonContextMenu.Ribbons = ((AddinExpress.MSO.ADXRibbons)((AddinExpress.MSO.ADXRibbons.rbOutlook)));
+            this.ribbonContextMenu.Controls.Add(this.adxRibbonMenu1);
+            this.ribbonContextMenu.Ribbons = ((AddinExpress.MSO.ADXRibbons)((AddinExpress.MSO.ADXRibbons.rbOutlook)));
             // 
             // adxRibbonMenu1
             // 
@@ -573,7 +573,7 @@ namespace MessageSender
             ((AddinExpress.MSO.ADXCommandBar)(this.adxOlExplorerCommandBar1)).Visible = OptionsManager.getBarVisibility();
         }
 
-        private void bntSend_Click(object sender)
+        private void btnSend_Click(object sender)
         {
             // With invalid options, only the configuration dialog opens. The send dialog is not
             // opened afterwards, even if the options become valid; the user must click again.

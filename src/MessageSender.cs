@@ -75,8 +75,8 @@ namespace MessageSender.src
                 return false;
             }            
 
-            string recived = Encoding.UTF8.GetString(response);
-            MessageBox.Show(recived, "success");
+            string received = Encoding.UTF8.GetString(response);
+            MessageBox.Show(received, "success");
             return true;            
         }
     }

@@ -56,9 +56,9 @@ namespace MessageSender.src
             return true;
         }
 
-        public static void setBarVisibility(bool wie)
+        public static void setBarVisibility(bool visible)
         {
-            Registry.SetValue(root, "bar_visible", wie);
+            Registry.SetValue(root, "bar_visible", visible);
         }
 
         // Збереження опцій до реєстру
