@@ -570,7 +570,7 @@ namespace MessageSender
             App.init(OutlookApp, this);
             OptionsManager.load();
 
-            ((AddinExpress.MSO.ADXCommandBar)(this.adxOlExplorerCommandBar1)).Visible = OptionsManager.getBarVisibility();
+            this.adxOlExplorerCommandBar1.Visible = OptionsManager.getBarVisibility();
         }
 
         private void btnSend_Click(object sender)
@@ -715,8 +715,8 @@ namespace MessageSender
             // controls.
             if (HostMajorVersion > 12)
             {
-                ((AddinExpress.MSO.ADXCommandBar)(this.adxOlExplorerCommandBar1)).UseForRibbon = false;
-                ((AddinExpress.MSO.ADXCommandBar)(this.explorerMainMenu)).UseForRibbon = false;
+                this.adxOlExplorerCommandBar1.UseForRibbon = false;
+                this.explorerMainMenu.UseForRibbon = false;
             }
             
         }

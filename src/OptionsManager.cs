@@ -25,8 +25,7 @@ namespace MessageSender.src
 
             try
             {
-                string val = "";
-                val = (string) Registry.GetValue(root, "login", "");                
+                string val = (string) Registry.GetValue(root, "login", "");                
                 if (!OptionsManager.setLogin(val)) return false;
 
                 val = (string) Registry.GetValue(root, "password", "");
